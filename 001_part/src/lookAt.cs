@@ -1,6 +1,7 @@
 [global::System.Serializable]
 public partial class lookAt : global::UnityEngine.MonoBehaviour
 {
+    public global::UnityEngine.Transform target;
     public virtual void Update()
     {
         transform.LookAt(target);
