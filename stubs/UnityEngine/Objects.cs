@@ -105,8 +105,10 @@ namespace UnityEngine
 		// Degrees, kept in 0..360: y turns right, x pitches down. Roll (z) is kept but not applied.
 		public Vector3 eulerAngles {
 			get => angles;
-			set => angles = new Vector3((value.x % 360 + 360) % 360, (value.y % 360 + 360) % 360, (value.z % 360 + 360) % 360);
+			set => angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z));
 		}
+
+		static float Wrap (float degrees) => (degrees % 360 + 360) % 360;
 
 		internal Vector3 TransformDirection (Vector3 v)
 		{
